@@ -10,7 +10,7 @@ public static class Game
   /// Multicast delegates run in the order added, so Save and disabling run before subscribed
   /// handlers.
   /// </summary>
-  public static GameEvent GameOver = __GameOver;
+  public static GameEvent GameOver = EndGame;
   /// <summary>
   /// Likewise Reset restores Score, Lives and Enabled before subscribers react.
   /// </summary>
@@ -33,7 +33,7 @@ public static class Game
     }
   }
   
-  public static void __GameOver()
+  public static void EndGame()
   {
     Save();
     Enabled = false;
